@@ -1372,19 +1372,19 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
             }
 
             string baseName = fileNameWithFullPath;
-            // Needs a backslash after the first character to locate the file name; otherwise it
-            // returns -1.
-            if (baseName.LastIndexOf("\\") > 0)
+            // Needs a directory separator after the first character to locate the file name;
+            // otherwise it returns -1.
+            if (baseName.LastIndexOf(Path.DirectorySeparatorChar) > 0)
             {
                 if (baseName.LastIndexOf(".") <= 0)
                 {
                     // Substring with length 0 always yields an empty base name, so frames are
                     // named only by their number.
-                    baseName = baseName.Substring(baseName.LastIndexOf("\\") + 1, 0);
+                    baseName = baseName.Substring(baseName.LastIndexOf(Path.DirectorySeparatorChar) + 1, 0);
                 }
                 else
                 {
-                    baseName = baseName.Substring(baseName.LastIndexOf("\\") + 1, baseName.LastIndexOf(".") - baseName.LastIndexOf("\\") - 1);
+                    baseName = baseName.Substring(baseName.LastIndexOf(Path.DirectorySeparatorChar) + 1, baseName.LastIndexOf(".") - baseName.LastIndexOf(Path.DirectorySeparatorChar) - 1);
                 }
                 if (baseName.Length > 0)
                 {
@@ -1468,7 +1468,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
                     count++;
                     // Frames are numbered from 0001 with four digits, for example
                     // "sketch_0001.png"; past 9999 the number simply grows wider.
-                    bmp.Save(path + @"\" + baseName + count.ToString("0000") + extFileName, imageFormat);
+                    bmp.Save(path + Path.DirectorySeparatorChar + baseName + count.ToString("0000") + extFileName, imageFormat);
                     bmp.Dispose();
 
                     // Breaks after the frame drawn at maxTimeTmp; without this the clamp below

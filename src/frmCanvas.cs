@@ -252,7 +252,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             if (objOpenFileDialog.ShowDialog() == DialogResult.OK) {
                 SetUndoData();
                 Image backgroundImage = new Bitmap(objOpenFileDialog.FileName);
-                ddata_.BackgroundImage = (Image)backgroundImage.Clone();
+                ddata_.BackgroundImage = (Bitmap)backgroundImage.Clone();
                 RedrawCanvas();
             }
         }
