@@ -310,9 +310,9 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
             // Counts down so RemoveAt does not shift the indexes still to be visited.
             for (int i = anchorPoints_.Points.Count - 1; i >= 0; i--)
             {
+                anchorPoints_.Points[i].LinkedPointData.Selected = anchorPoints_.Points[i].Selected;
                 if (anchorPoints_.Points[i].Selected == true)
                 {
-                    anchorPoints_.Points[i].LinkedPointData.Selected = true;
                     anchorPoints_.Points.RemoveAt(i);
                 }
             }

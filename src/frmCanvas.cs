@@ -716,6 +716,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             }
             finally {
                 mouseDown_ = false;
+                mouseMove_ = false;
             }
         }
 
@@ -1247,7 +1248,6 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             }
             finally {
                 mouseDown_ = false;
-                mouseMove_ = false;
             }
         }
         #endregion

@@ -173,9 +173,12 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation.Tests
             Mouse("MouseUp", MouseButtons.Left, o.X + 50, o.Y + 40);
             Assert.Equal(new[] { true, true, false, false }, Data.AnchorPoints.Points.ConvertAll(p => p.Selected).ToArray());
 
+            // The window raises Click before MouseUp; a drag keeps the grabbed anchor selected.
             Mouse("MouseDown", MouseButtons.Left, o.X + 40, o.Y + 30);
             Mouse("MouseMove", MouseButtons.Left, o.X + 40, o.Y + 50);
+            Call("picCanvas_Click", EventArgs.Empty);
             Mouse("MouseUp", MouseButtons.Left, o.X + 40, o.Y + 50);
+            Assert.Equal(new[] { true, true, false, false }, Data.AnchorPoints.Points.ConvertAll(p => p.Selected).ToArray());
             var points = Data.Points[0].Points;
             Assert.Equal(20, points[0].Y);
             Assert.Equal(50, points[1].Y);
@@ -224,6 +227,14 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation.Tests
                 Assert.Equal(1.0, dx * dx + dy * dy, 3);
             }
             Assert.False(Field<CheckBox>("chkCircle").Checked);
+
+            // The points left selected by the ellipse stay when only one clicked anchor is deleted.
+            PointData anchor = Data.AnchorPoints.Points[0];
+            Mouse("MouseDown", MouseButtons.Left, o.X + anchor.X, o.Y + anchor.Y);
+            Mouse("MouseUp", MouseButtons.Left, o.X + anchor.X, o.Y + anchor.Y);
+            Call("btnDeletePoint_Click", EventArgs.Empty);
+            Assert.Equal(3, Data.Points[0].Points.Count);
+            Assert.DoesNotContain(Data.Points[0].Points, p => p.X == anchor.X && p.Y == anchor.Y);
         }
 
         [Fact]
