@@ -342,8 +342,10 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
 
                     // A black rectangle one pixel larger is drawn first, so the anchor gets a
                     // border; red marks selected anchors and white the others.
-                    g.FillRectangle(new SolidBrush(Color.Black), xPoint - 1, yPoint - 1, width + 2, height + 2);
-                    g.FillRectangle(new SolidBrush(color), xPoint, yPoint, width, height);
+                    SolidBrush brush = new SolidBrush(color);
+                    g.FillRectangle(Brushes.Black, xPoint - 1, yPoint - 1, width + 2, height + 2);
+                    g.FillRectangle(brush, xPoint, yPoint, width, height);
+                    brush.Dispose();
                 }
             }
             catch (Exception exp)
@@ -395,6 +397,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
                         g.DrawCurve(pen, pts);
                     }
                 }
+                pen.Dispose();
             }
             catch (Exception exp)
             {
@@ -441,6 +444,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
                     g.DrawLines(pen, pen1_pointCollection.ToPointArray());
                 }
             }
+            pen.Dispose();
         }
 
         public void DrawString(Graphics g)
@@ -485,13 +489,17 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
                 font_.FontFamily,
                 font_.Size * scale_);
 
+            System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(textColor_);
             g.DrawString(
                 text_,
                 font,
-                new System.Drawing.SolidBrush(textColor_),
+                brush,
                 offsetX_ - size.Width / 2,
                 offsetY_ - size.Height / 2,
                 stringFormat);
+            brush.Dispose();
+            font.Dispose();
+            stringFormat.Dispose();
         }
 
         /// <summary>
@@ -808,7 +816,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
                 // Clear resets every field first, so any value missing from the file keeps its
                 // default.
                 Clear();
-                using (BinaryReader reader = new BinaryReader(File.Open(fileName, FileMode.Open)))
+                using (BinaryReader reader = new BinaryReader(File.OpenRead(fileName)))
                 {
                     string str = "";
                     int pc = 0;// for strokes size
@@ -1544,6 +1552,8 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
 
                 gro.Dispose();
                 mf.Dispose();
+                gr.Dispose();
+                bmpTrans.Dispose();
             }
             catch (Exception exp)
             {

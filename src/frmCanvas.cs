@@ -253,6 +253,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
                 SetUndoData();
                 Image backgroundImage = new Bitmap(objOpenFileDialog.FileName);
                 ddata_.BackgroundImage = (Bitmap)backgroundImage.Clone();
+                backgroundImage.Dispose();
                 RedrawCanvas();
             }
         }
@@ -471,15 +472,15 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
                 // The clip frame is centred in the panel. A 760-wide panel with a 640-wide clip at
                 // scale 1 puts its left edge at 60.
                 if(elapsedTime_ < 0) {
-                    e.Graphics.DrawRectangle(new Pen(Color.CadetBlue, 1.0F),
+                    e.Graphics.DrawRectangle(Pens.CadetBlue,
                         (picCanvas.ClientSize.Width - canvasWidth_ * ddata_.Scale) / 2.0F,
                         (picCanvas.ClientSize.Height - canvasHeight_ * ddata_.Scale) / 2.0F,
                         canvasWidth_ * ddata_.Scale, canvasHeight_ * ddata_.Scale);
                     //座標軸の表示
-                    e.Graphics.DrawLine(new Pen(Color.CadetBlue, 1.0F), picCanvas.ClientSize.Width / 2, 0, picCanvas.ClientSize.Width / 2, picCanvas.ClientSize.Height);
+                    e.Graphics.DrawLine(Pens.CadetBlue, picCanvas.ClientSize.Width / 2, 0, picCanvas.ClientSize.Width / 2, picCanvas.ClientSize.Height);
                     // The integer halves put the axes on the panel centre, the same point used as
                     // OffsetX/OffsetY.
-                    e.Graphics.DrawLine(new Pen(Color.CadetBlue, 1.0F), 0, picCanvas.ClientSize.Height / 2, picCanvas.ClientSize.Width, picCanvas.ClientSize.Height / 2);
+                    e.Graphics.DrawLine(Pens.CadetBlue, 0, picCanvas.ClientSize.Height / 2, picCanvas.ClientSize.Width, picCanvas.ClientSize.Height / 2);
                 }
 
                 //##点データを描く
@@ -495,11 +496,11 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
                 if(tmpRect_ != RectangleF.Empty) {
                     // 円描画モード
                     if(chkCircle.Checked) {
-                        e.Graphics.DrawEllipse(new Pen(Color.DarkGray), tmpRect_);
+                        e.Graphics.DrawEllipse(Pens.DarkGray, tmpRect_);
                     }
                     // 通常の矩形描画モード
                     else {
-                        e.Graphics.DrawRectangle(new Pen(Color.Red), tmpRect_.X, tmpRect_.Y, tmpRect_.Width, tmpRect_.Height);
+                        e.Graphics.DrawRectangle(Pens.Red, tmpRect_.X, tmpRect_.Y, tmpRect_.Width, tmpRect_.Height);
                     }
                 }
             }
@@ -544,7 +545,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
                 DateTime dtNow = DateTime.Now;
 
                 //##直前の線の最後の点からの経過時間が基準値を超えているか判定
-                if((dtNow.Ticks - drawingTime_ - maxTime) > (strokeTimeInterval_ * 10000)) {
+                if((dtNow.Ticks - drawingTime_ + baseTime_ - maxTime) > (strokeTimeInterval_ * 10000)) {
                     //##ベースタイムを直前の線の最後の点の時刻で初期化する
                     baseTime_ = maxTime + (strokeTimeInterval_ * 10000);
                     //##新たに描画開始時刻を記録

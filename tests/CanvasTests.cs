@@ -87,6 +87,24 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation.Tests
         }
 
         [Fact]
+        public void APauseAfterAnOpenedDrawingReplaysAsTheStrokeInterval()
+        {
+            Data.Add(0, 0, 0);
+            Data.AddPoint(40, 30, 600000000);
+            // Leaving edit mode re-bases the time as opening a file does.
+            EnterEditMode();
+            Field<CheckBox>("chkEdit").Checked = false;
+            Mouse("MouseDown", MouseButtons.Left, 50, 50);
+            Mouse("MouseUp", MouseButtons.Left, 50, 50);
+            System.Threading.Thread.Sleep(700);
+            Mouse("MouseDown", MouseButtons.Left, 90, 50);
+
+            // The 700 ms pause replays as the 500 ms interval.
+            long gap = Data.Points[2].Points[0].Time - Data.Points[1].Points[1].Time;
+            Assert.InRange(gap, 500 * 10000, 600 * 10000);
+        }
+
+        [Fact]
         public void AClickLeavesAStrokeOfTwoPoints()
         {
             Mouse("MouseDown", MouseButtons.Left, 50, 50);

@@ -58,7 +58,11 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation.Tests
             data.WriteData(file);
 
             DrawingData read = new DrawingData();
-            read.ReadData(file);
+            // Another reader holds the file and lets no one write to it, as with a read-only file.
+            using (File.OpenRead(file))
+            {
+                read.ReadData(file);
+            }
             Assert.Equal(2, read.Points.Count);
             Assert.Equal(new[] { 1f, 5, 9 }, read.Points[0].Points.ConvertAll(p => p.X).ToArray());
             Assert.Equal(new[] { 2f, 9, 2 }, read.Points[0].Points.ConvertAll(p => p.Y).ToArray());
