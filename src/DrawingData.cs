@@ -437,11 +437,11 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
             }
             // Draw lines between each point.
             Pen pen = new Pen(color, width);
-            foreach (PointDataCollection pen1_pointCollection in points_)
+            foreach (PointDataCollection pdc in points_)
             {
-                if (pen1_pointCollection.Points.Count > 1)
+                if (pdc.Points.Count > 1)
                 {
-                    g.DrawLines(pen, pen1_pointCollection.ToPointArray());
+                    g.DrawLines(pen, pdc.ToPointArray());
                 }
             }
             pen.Dispose();
@@ -1111,26 +1111,26 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
         /// </summary>
         public PointF[] ToPointArray()
         {
-            PointF[] donotuse = null;
+            PointF[] array = null;
             foreach (PointDataCollection pdc in points_)
             {
                 if (pdc.Points.Count > 0)
                 {
                     PointF[] vs = pdc.ToPointArray();
                     int pdLength = 0;
-                    if (donotuse == null)
+                    if (array == null)
                     {
-                        donotuse = new PointF[vs.Length];
+                        array = new PointF[vs.Length];
                     }
                     else
                     {
-                        pdLength = donotuse.Length;
-                        Array.Resize(ref donotuse, donotuse.Length + vs.Length);
+                        pdLength = array.Length;
+                        Array.Resize(ref array, array.Length + vs.Length);
                     }
-                    vs.CopyTo(donotuse, pdLength);
+                    vs.CopyTo(array, pdLength);
                 }
             }
-            return donotuse;
+            return array;
         }
 
         /// <summary>
