@@ -778,7 +778,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
 
             foreach (PointDataCollection pdc in points_)
             {
-                pdc.MoveSelectedPoitTo(offsetX / scale_, offsetY / scale_);
+                pdc.MoveSelectedPointTo(offsetX / scale_, offsetY / scale_);
             }
             if (unselect == true)
             {

@@ -234,9 +234,9 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation
         }
 
         /// <summary>
-        /// Method: MoveSelectedPoitTo (Move selected Position X and Y in Array Coordinates data)
+        /// Method: MoveSelectedPointTo (Move selected Position X and Y in Array Coordinates data)
         /// </summary>
-        public void MoveSelectedPoitTo(float offsetX, float offsetY)
+        public void MoveSelectedPointTo(float offsetX, float offsetY)
         {
             foreach (PointData pt in points_)
             {
