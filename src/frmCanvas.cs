@@ -48,7 +48,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
         private NumericUpDown nudClipWidth;
         private Button btnSaveSequence;
         private Button btnUndo;
-        private Label label1;
+        private Label lblFPS;
         private NumericUpDown nudFPS;
         private Button btnText;
         private Button btnAlignCenteredHorizontal;
@@ -87,7 +87,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
         private float canvasOffsetX_;
         private float canvasOffsetY_;
         private MouseButtons mouseButton_;
-        private Button button1;
+        private Button btnEllipseTest;
         private CheckBox chkCircle;
         private Button btnAdjustStrokeInterval;
         /// <summary>
@@ -924,7 +924,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e) {
+        private void btnEllipseTest_Click(object sender, EventArgs e) {
             // The hidden button draws straight onto the window, so the next Paint erases it.
             Graphics g = Graphics.FromHwnd(picCanvas.Handle);
 
@@ -1278,7 +1278,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             this.btnReadData = new System.Windows.Forms.Button();
             this.btnSaveSequence = new System.Windows.Forms.Button();
             this.btnWriteData = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnEllipseTest = new System.Windows.Forms.Button();
             this.btnResize = new System.Windows.Forms.Button();
             this.btnAlignCenteredHorizontal = new System.Windows.Forms.Button();
             this.btnAlignCenteredVertical = new System.Windows.Forms.Button();
@@ -1309,7 +1309,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             this.btnAdjustStrokeInterval = new System.Windows.Forms.Button();
             this.pnlTimeLine = new System.Windows.Forms.Panel();
             this.nudFPS = new System.Windows.Forms.NumericUpDown();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblFPS = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.picCanvas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPenSize)).BeginInit();
             this.pnlControl.SuspendLayout();
@@ -1385,7 +1385,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             this.pnlControl.Controls.Add(this.btnReadData);
             this.pnlControl.Controls.Add(this.btnSaveSequence);
             this.pnlControl.Controls.Add(this.btnWriteData);
-            this.pnlControl.Controls.Add(this.button1);
+            this.pnlControl.Controls.Add(this.btnEllipseTest);
             this.pnlControl.Controls.Add(this.btnResize);
             this.pnlControl.Controls.Add(this.btnAlignCenteredHorizontal);
             this.pnlControl.Controls.Add(this.btnAlignCenteredVertical);
@@ -1570,18 +1570,18 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             this.btnWriteData.UseVisualStyleBackColor = true;
             this.btnWriteData.Click += new System.EventHandler(this.btnWriteData_Click);
             // 
-            // button1
+            // btnEllipseTest
             // 
-            this.button1.Font = new System.Drawing.Font("ＭＳ ゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.button1.ImageIndex = 18;
-            this.button1.Location = new System.Drawing.Point(732, 3);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(24, 26);
-            this.button1.TabIndex = 21;
-            this.button1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnEllipseTest.Font = new System.Drawing.Font("ＭＳ ゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.btnEllipseTest.ImageIndex = 18;
+            this.btnEllipseTest.Location = new System.Drawing.Point(732, 3);
+            this.btnEllipseTest.Name = "btnEllipseTest";
+            this.btnEllipseTest.Size = new System.Drawing.Size(24, 26);
+            this.btnEllipseTest.TabIndex = 21;
+            this.btnEllipseTest.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnEllipseTest.UseVisualStyleBackColor = true;
+            this.btnEllipseTest.Visible = false;
+            this.btnEllipseTest.Click += new System.EventHandler(this.btnEllipseTest_Click);
             // 
             // btnResize
             // 
@@ -1977,7 +1977,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             this.pnlTimeLine.Controls.Add(this.btnResetTime);
             this.pnlTimeLine.Controls.Add(this.cmbBGAtReplay);
             this.pnlTimeLine.Controls.Add(this.picTimeLine);
-            this.pnlTimeLine.Controls.Add(this.label1);
+            this.pnlTimeLine.Controls.Add(this.lblFPS);
             this.pnlTimeLine.Controls.Add(this.lblElapsedTime);
             this.pnlTimeLine.Controls.Add(this.btnRewind);
             this.pnlTimeLine.Controls.Add(this.btnPause);
@@ -2014,16 +2014,16 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             this.nudFPS.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.nudFPS_KeyPress);
             this.nudFPS.KeyDown += new System.Windows.Forms.KeyEventHandler(this.nudFPS_KeyDown);
             // 
-            // label1
+            // lblFPS
             // 
-            this.label1.AutoSize = true;
-            this.label1.Font = new System.Drawing.Font("ＭＳ ゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Location = new System.Drawing.Point(322, 7);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(80, 16);
-            this.label1.TabIndex = 6;
-            this.label1.Text = "frame/sec";
+            this.lblFPS.AutoSize = true;
+            this.lblFPS.Font = new System.Drawing.Font("ＭＳ ゴシック", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblFPS.ForeColor = System.Drawing.Color.White;
+            this.lblFPS.Location = new System.Drawing.Point(322, 7);
+            this.lblFPS.Name = "lblFPS";
+            this.lblFPS.Size = new System.Drawing.Size(80, 16);
+            this.lblFPS.TabIndex = 6;
+            this.lblFPS.Text = "frame/sec";
             // 
             // frmCanvas
             // 
