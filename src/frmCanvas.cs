@@ -295,7 +295,6 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
         private void btnMove_Click(object sender, EventArgs e) {
             //##移動量を入力するフォームを起動
             frmMove objFrmMove = new frmMove();
-            RectangleF objRectF = ddata_.GetRectangle();
             objFrmMove.X = 0.0F;
             objFrmMove.Y = 0.0F;
             if(objFrmMove.ShowDialog() == DialogResult.OK) {
@@ -484,7 +483,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
                 }
 
                 //##点データを描く
-                ddata_.DrawCurve(e.Graphics, picPenColor.BackColor, (float)(int)nudPenSize.Value, elapsedTime_);
+                ddata_.DrawCurve(e.Graphics, picPenColor.BackColor, (int)nudPenSize.Value, elapsedTime_);
 
                 //##アンカーポイントを描く
                 if(chkEdit.Checked) {
@@ -753,7 +752,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
             ddata_.PenSize = (int)nudPenSize.Value;
             ddata_.PenColor = picPenColor.BackColor;
             // Percent to factor, e.g. 150 becomes 1.5.
-            ddata_.Scale = (float)(nudScale.Value / (decimal)100.0);
+            ddata_.Scale = (float)(nudScale.Value / 100.0M);
         }
 
         private void Forward() {
@@ -842,8 +841,7 @@ namespace RalsaBex.LANVITRO.Belrilor.Writimation {
         private long CalcPointTime() {
             // Ticks since the stroke clock started, shifted by baseTime_ so later strokes follow
             // earlier ones.
-            long stroketime = DateTime.Now.Ticks - drawingTime_ + baseTime_;
-            return stroketime;
+            return DateTime.Now.Ticks - drawingTime_ + baseTime_;
         }
 
         private void ScaleCanvas() {
